@@ -22,7 +22,7 @@ namespace AdministracionConsultorio.Views
             // handlers are muted until both combo boxes are filled.
             _cargando = true;
             CbTipo.ItemsSource = new[] { "Una cara del diente", "Diente completo" };
-            CbSimbolo.ItemsSource = SimbolosDiente.Todos.Select(s => s.Nombre).ToList();
+            CbSimbolo.ItemsSource = SimbolosDiente.Todos.Select(s => s.Descripcion).ToList();
             _cargando = false;
 
             CargarLista();
@@ -125,7 +125,7 @@ namespace AdministracionConsultorio.Views
             _colorHex = string.IsNullOrWhiteSpace(estado.ColorHex) ? "#000000" : estado.ColorHex;
             AplicarColor();
 
-            int indice = Array.FindIndex(SimbolosDiente.Todos, s => s.Codigo == estado.Simbolo);
+            int indice = Array.FindIndex(SimbolosDiente.Todos, s => s.Valor == estado.Simbolo);
             CbSimbolo.SelectedIndex = indice >= 0 ? indice : 0;
             TxtTexto.Text = estado.Texto;
             TsActivo.IsOn = estado.Activo;
@@ -195,7 +195,7 @@ namespace AdministracionConsultorio.Views
         {
             int indice = CbSimbolo.SelectedIndex;
             // With no selection the code falls back to "CRUZ".
-            return indice < 0 ? "CRUZ" : SimbolosDiente.Todos[indice].Codigo;
+            return indice < 0 ? "CRUZ" : SimbolosDiente.Todos[indice].Valor;
         }
 
         private EstadoDental EstadoDesdeFormulario()

@@ -111,7 +111,7 @@ public class SqliteClinicRepository
             // seeding branch runs only when the scalar is exactly zero.
             if (Convert.ToInt32(countCommand.ExecuteScalar()) == 0)
             {
-                EstadoDental[] defaultStates = CatalogoOdontograma.EstadosPredeterminados();
+                List<EstadoDental> defaultStates = CatalogoOdontograma.EstadosPredeterminados();
                 foreach (EstadoDental state in defaultStates)
                 {
                     // The seed rows are written on the connection that is already open, so they go
