@@ -653,7 +653,7 @@ namespace AdministracionConsultorio.Views
                 // The PDF uses the dentition chosen on screen, not the one suggested from the
                 // marks.
                 var temporal = RbDenticion.SelectedIndex == 1;
-                var rutaPdf = _pdfService.GenerateOdontogramPdf(_pacienteSeleccionado, temporal, reportes);
+                var rutaPdf = _pdfService.GenerateOdontogramPdf(_pacienteSeleccionado, esAdulto: !temporal, reportes);
                 // UseShellExecute opens the file with the default PDF viewer. Without it, starting
                 // a .pdf path as a process fails.
                 Process.Start(new ProcessStartInfo { FileName = rutaPdf, UseShellExecute = true });
