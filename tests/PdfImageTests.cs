@@ -5,6 +5,7 @@ using Xunit;
 
 namespace AdministracionConsultorio.Tests;
 
+[Collection("Catalogo")]
 public class PdfImageTests
 {
     private const string ColorCaries = "#D32F2F";
