@@ -34,6 +34,18 @@ namespace QuestPDF.Elements
         /// </summary>
         public virtual (Element Head, Element Tail) Split(LayoutContext ctx, float width, float space) => (null, this);
 
+        /// <summary>
+        /// Constant sizes are widths; relative sizes share what is left in proportion to their size.
+        /// </summary>
+        internal static float[] Distribute(IEnumerable<(bool Constant, float Size)> parts, float width)
+        {
+            var list = parts.ToList();
+            float fixedWidth = list.Where(p => p.Constant).Sum(p => p.Size);
+            float relative = list.Where(p => !p.Constant).Sum(p => p.Size);
+            float free = Math.Max(0, width - fixedWidth);
+            return list.Select(p => p.Constant ? p.Size : relative > 0 ? free * p.Size / relative : 0).ToArray();
+        }
+
         internal static SKColor ParseColor(string hex) =>
             hex != null && SKColor.TryParse(hex, out var color) ? color : SKColors.Black;
     }
@@ -43,14 +55,15 @@ namespace QuestPDF.Elements
     {
         public Element Child;
 
-        protected virtual float InnerWidth(float width) => width;
+        /// <summary>Width that the child gets inside a box of this width.</summary>
+        protected virtual float InnerWidth(LayoutContext ctx, float width) => width;
         protected virtual float ExtraHeight => 0;
 
         public override float Measure(LayoutContext ctx, float width) =>
-            (Child?.Measure(ctx, InnerWidth(width)) ?? 0) + ExtraHeight;
+            (Child?.Measure(ctx, InnerWidth(ctx, width)) ?? 0) + ExtraHeight;
 
         public override float PreferredWidth(LayoutContext ctx, float maxWidth) =>
-            Child == null ? 0 : Child.PreferredWidth(ctx, InnerWidth(maxWidth)) + (maxWidth - InnerWidth(maxWidth));
+            Child == null ? 0 : Child.PreferredWidth(ctx, InnerWidth(ctx, maxWidth)) + (maxWidth - InnerWidth(ctx, maxWidth));
 
         public override void Draw(LayoutContext ctx, float x, float y, float width, float height) =>
             Child?.Draw(ctx, x, y, width, height);
@@ -58,7 +71,7 @@ namespace QuestPDF.Elements
         public override (Element Head, Element Tail) Split(LayoutContext ctx, float width, float space)
         {
             if (Child == null) return (null, this);
-            var (head, tail) = Child.Split(ctx, InnerWidth(width), space - ExtraHeight);
+            var (head, tail) = Child.Split(ctx, InnerWidth(ctx, width), space - ExtraHeight);
             if (head == null) return (null, this);
             return (WithChild(head), tail == null ? null : WithChild(tail));
         }
@@ -75,11 +88,11 @@ namespace QuestPDF.Elements
     {
         public float Left, Top, Right, Bottom;
 
-        protected override float InnerWidth(float width) => Math.Max(0, width - Left - Right);
+        protected override float InnerWidth(LayoutContext ctx, float width) => Math.Max(0, width - Left - Right);
         protected override float ExtraHeight => Top + Bottom;
 
         public override void Draw(LayoutContext ctx, float x, float y, float width, float height) =>
-            Child?.Draw(ctx, x + Left, y + Top, InnerWidth(width), Math.Max(0, height - Top - Bottom));
+            Child?.Draw(ctx, x + Left, y + Top, InnerWidth(ctx, width), Math.Max(0, height - Top - Bottom));
     }
 
     internal sealed class BackgroundElement : Container
@@ -119,24 +132,15 @@ namespace QuestPDF.Elements
         public Horizontal H;
         public bool Middle;
 
-        private float ChildWidth(LayoutContext ctx, float width) =>
+        protected override float InnerWidth(LayoutContext ctx, float width) =>
             H == Horizontal.None || Child == null ? width : Math.Min(width, Child.PreferredWidth(ctx, width));
 
-        public override float Measure(LayoutContext ctx, float width) =>
-            Child?.Measure(ctx, ChildWidth(ctx, width)) ?? 0;
-
-        public override (Element Head, Element Tail) Split(LayoutContext ctx, float width, float space)
-        {
-            if (Child == null) return (null, this);
-            var (head, tail) = Child.Split(ctx, ChildWidth(ctx, width), space);
-            if (head == null) return (null, this);
-            return (WithChild(head), tail == null ? null : WithChild(tail));
-        }
+        public override float PreferredWidth(LayoutContext ctx, float maxWidth) => Child?.PreferredWidth(ctx, maxWidth) ?? 0;
 
         public override void Draw(LayoutContext ctx, float x, float y, float width, float height)
         {
             if (Child == null) return;
-            float w = ChildWidth(ctx, width);
+            float w = InnerWidth(ctx, width);
             float h = Middle ? Math.Min(height, Child.Measure(ctx, w)) : height;
             float dx = H switch { Horizontal.Center => (width - w) / 2, Horizontal.Right => width - w, _ => 0 };
             Child.Draw(ctx, x + dx, y + (height - h) / 2, w, h);
@@ -147,12 +151,12 @@ namespace QuestPDF.Elements
     {
         public float Width;
 
-        protected override float InnerWidth(float width) => Math.Min(Width, width);
+        protected override float InnerWidth(LayoutContext ctx, float width) => Math.Min(Width, width);
 
         public override float PreferredWidth(LayoutContext ctx, float maxWidth) => Math.Min(Width, maxWidth);
 
         public override void Draw(LayoutContext ctx, float x, float y, float width, float height) =>
-            Child?.Draw(ctx, x, y, InnerWidth(width), height);
+            Child?.Draw(ctx, x, y, InnerWidth(ctx, width), height);
     }
 
     internal sealed class HeightElement : Container
@@ -238,13 +242,7 @@ namespace QuestPDF.Elements
     {
         public List<(bool Constant, float Size, Container Slot)> Items = new();
 
-        private float[] Widths(float width)
-        {
-            float fixedWidth = Items.Where(i => i.Constant).Sum(i => i.Size);
-            float relative = Items.Where(i => !i.Constant).Sum(i => i.Size);
-            float free = Math.Max(0, width - fixedWidth);
-            return Items.Select(i => i.Constant ? i.Size : relative > 0 ? free * i.Size / relative : 0).ToArray();
-        }
+        private float[] Widths(float width) => Distribute(Items.Select(i => (i.Constant, i.Size)), width);
 
         public override float Measure(LayoutContext ctx, float width)
         {
@@ -270,13 +268,7 @@ namespace QuestPDF.Elements
         public List<Container> Cells = new();
         private int _skipRows;
 
-        private float[] Widths(float width)
-        {
-            float fixedWidth = Columns.Where(c => c.Constant).Sum(c => c.Size);
-            float relative = Columns.Where(c => !c.Constant).Sum(c => c.Size);
-            float free = Math.Max(0, width - fixedWidth);
-            return Columns.Select(c => c.Constant ? c.Size : relative > 0 ? free * c.Size / relative : 0).ToArray();
-        }
+        private float[] Widths(float width) => Distribute(Columns, width);
 
         /// <summary>Cells fill the rows left to right, one row per column count.</summary>
         private static List<List<Container>> Rows(List<Container> cells, int columns) =>
@@ -297,8 +289,12 @@ namespace QuestPDF.Elements
             float used = Rows(HeaderCells, Columns.Count).Sum(r => RowHeight(ctx, r, widths));
             var rows = Rows(Cells, Columns.Count);
             int fit = 0;
-            for (int n = _skipRows; n < rows.Count && used + RowHeight(ctx, rows[n], widths) <= space; n++, fit++)
-                used += RowHeight(ctx, rows[n], widths);
+            for (int n = _skipRows; n < rows.Count; n++, fit++)
+            {
+                float h = RowHeight(ctx, rows[n], widths);
+                if (used + h > space) break;
+                used += h;
+            }
             if (fit == 0 && ctx.Force && _skipRows < rows.Count) fit = 1;
             if (fit == 0) return (null, this);
             // The head shows only its rows; the tail starts after them and repeats the header.
