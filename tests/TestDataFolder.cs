@@ -21,6 +21,5 @@ internal static class TestDataFolder
         if (File.Exists(DataFile(nombre))) File.Delete(DataFile(nombre));
     }
 
-    internal static string DataFile(string nombre) => Path.Combine(
-        Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "AdministracionConsultorioOdonto", nombre);
+    internal static string DataFile(string nombre) => Clinic.Support.AppDataFile.PathOf(nombre);
 }

@@ -1,4 +1,3 @@
-using System.Text.Json;
 using AdministracionConsultorio.Models;
 
 namespace Clinic.Support;
@@ -10,26 +9,12 @@ namespace Clinic.Support;
 /// </summary>
 public class ConfigurationStore
 {
-    private static string RutaArchivo => Path.Combine(
-        Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
-        "AdministracionConsultorioOdonto",
-        "configuracion.json");
+    private const string Archivo = "configuracion.json";
 
     /// <summary>
     /// The saved settings, or ConfiguracionConsultorio's defaults when none were saved yet.
     /// </summary>
-    public ConfiguracionConsultorio Load()
-    {
-        string ruta = RutaArchivo;
-        return File.Exists(ruta)
-            ? JsonSerializer.Deserialize<ConfiguracionConsultorio>(File.ReadAllText(ruta)) ?? new ConfiguracionConsultorio()
-            : new ConfiguracionConsultorio();
-    }
+    public ConfiguracionConsultorio Load() => AppDataFile.Read<ConfiguracionConsultorio>(Archivo) ?? new ConfiguracionConsultorio();
 
-    public void Save(ConfiguracionConsultorio configuracion)
-    {
-        string ruta = RutaArchivo;
-        Directory.CreateDirectory(Path.GetDirectoryName(ruta)!);
-        File.WriteAllText(ruta, JsonSerializer.Serialize(configuracion));
-    }
+    public void Save(ConfiguracionConsultorio configuracion) => AppDataFile.Write(Archivo, configuracion);
 }

@@ -1,6 +1,5 @@
 using System.Security.Cryptography;
 using System.Text;
-using System.Text.Json;
 using AdministracionConsultorio.Models;
 
 namespace Clinic.Support;
@@ -13,25 +12,18 @@ namespace Clinic.Support;
 /// </summary>
 public class CredentialStore
 {
-    private static string RutaArchivo => Path.Combine(
-        Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
-        "AdministracionConsultorioOdonto",
-        "credenciales.json");
+    private const string Archivo = "credenciales.json";
 
     public bool HasCredentials() => LoadCredentials() != null;
 
     /// <summary>
     /// The saved account, or null when there is none.
     /// </summary>
-    public Credenciales? LoadCredentials()
-    {
-        string ruta = RutaArchivo;
-        return File.Exists(ruta) ? JsonSerializer.Deserialize<Credenciales>(File.ReadAllText(ruta)) : null;
-    }
+    public Credenciales? LoadCredentials() => AppDataFile.Read<Credenciales>(Archivo);
 
     public void SaveCredentials(string usuario, string password, string pregunta, string respuesta, string palabraClave)
     {
-        Guardar(new Credenciales
+        AppDataFile.Write(Archivo, new Credenciales
         {
             Usuario = usuario,
             PasswordHash = Hash(password),
@@ -59,14 +51,7 @@ public class CredentialStore
         var credenciales = LoadCredentials();
         if (credenciales == null) return;
         credenciales.PasswordHash = Hash(nuevaPassword);
-        Guardar(credenciales);
-    }
-
-    private static void Guardar(Credenciales credenciales)
-    {
-        string ruta = RutaArchivo;
-        Directory.CreateDirectory(Path.GetDirectoryName(ruta)!);
-        File.WriteAllText(ruta, JsonSerializer.Serialize(credenciales));
+        AppDataFile.Write(Archivo, credenciales);
     }
 
     // An empty stored hash means the method was not configured, so nothing matches it.
