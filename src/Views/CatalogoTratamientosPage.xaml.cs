@@ -101,9 +101,9 @@ public sealed partial class CatalogoTratamientosPage : Page
             return;
         }
 
-        // An empty NumberBox reports NaN, so a blank price is saved as 0. Rounding to cents here
-        // matches what the formatter displays, e.g. 149.995 becomes 150.00.
-        decimal precio = double.IsNaN(NbPrecio.Value) ? 0m : System.Math.Round((decimal)NbPrecio.Value, 2);
+        // An empty NumberBox reports NaN, so a blank price is saved as 0. Rounding to cents half up
+        // matches what the formatter displays, e.g. 149.985 becomes 149.99.
+        decimal precio = double.IsNaN(NbPrecio.Value) ? 0m : System.Math.Round((decimal)NbPrecio.Value, 2, System.MidpointRounding.AwayFromZero);
 
         var t = new Tratamiento { Nombre = nombre, Precio = precio };
 

@@ -418,8 +418,8 @@ public sealed partial class PresupuestosPage : Page
         }
 
         // An empty price box holds NaN and is saved as 0. Other values are rounded to 2 decimals
-        // with Math.Round's default to-even rule, so 12.345 becomes 12.34.
-        decimal precio = double.IsNaN(NbPrecio.Value) ? 0 : Math.Round((decimal)NbPrecio.Value, 2);
+        // half up, as the formatter displays them, so 12.345 becomes 12.35.
+        decimal precio = double.IsNaN(NbPrecio.Value) ? 0 : Math.Round((decimal)NbPrecio.Value, 2, MidpointRounding.AwayFromZero);
 
         _db.InsertBudgetDetail(new PresupuestoDetalle
         {
@@ -483,7 +483,7 @@ public sealed partial class PresupuestosPage : Page
             return;
         }
 
-        decimal monto = Math.Round((decimal)NbMonto.Value, 2);
+        decimal monto = Math.Round((decimal)NbMonto.Value, 2, MidpointRounding.AwayFromZero);
         // The balance is computed from the lists on screen, which match the database after the
         // last reload.
         decimal total = Detalles.Sum(d => d.Precio);
