@@ -187,11 +187,15 @@ namespace AdministracionConsultorio.Views
 
             dialog.Content = new ScrollViewer { Content = panelPrincipal, MaxHeight = 500 };
 
+            // Only one ContentDialog can be open at a time, so a save error is kept here and shown
+            // once this dialog has closed.
+            string? errorAlGuardar = null;
             dialog.PrimaryButtonClick += async (s, args) =>
             {
                 // The deferral keeps the dialog from completing the primary click until the file
                 // copy and the insert have finished. Complete runs in finally, so it happens even
-                // when saving fails.
+                // when saving fails. A successful save cancels the close, so the reloaded list is
+                // seen and more documents can be added; a failed one lets the dialog close.
                 var deferral = args.GetDeferral();
                 try
                 {
@@ -238,10 +242,11 @@ namespace AdministracionConsultorio.Views
                     }
 
                     CargarLista();
+                    args.Cancel = true;
                 }
                 catch (Exception ex)
                 {
-                    await MostrarMensaje("Error al guardar documento", ex.Message);
+                    errorAlGuardar = ex.Message;
                 }
                 finally
                 {
@@ -250,6 +255,10 @@ namespace AdministracionConsultorio.Views
             };
 
             await dialog.ShowAsync();
+            if (errorAlGuardar != null)
+            {
+                await MostrarMensaje("Error al guardar documento", errorAlGuardar);
+            }
         }
         private async System.Threading.Tasks.Task AbrirDocumento(DocumentoPaciente doc)
         {
