@@ -37,12 +37,12 @@ namespace Clinic.Support
         {
             // The shared temp subfolder is created if missing. CreateDirectory does nothing when
             // it already exists.
-            string s = Path.Combine(Path.GetTempPath(), StringTable.GetString614());
-            Directory.CreateDirectory(s);
+            string tempDir = Path.Combine(Path.GetTempPath(), StringTable.GetString614());
+            Directory.CreateDirectory(tempDir);
             // The file name is built from the patient's first name and the prescription date
             // formatted by this pattern. Two prescriptions that produce the same name overwrite
             // each other.
-            string path = Path.Combine(s, StringTable.GetString639() + paciente.Nombre + StringTable.GetString640() + receta.Fecha.ToString(StringTable.GetString641()) + StringTable.GetString642());
+            string path = Path.Combine(tempDir, StringTable.GetString639() + paciente.Nombre + StringTable.GetString640() + receta.Fecha.ToString(StringTable.GetString641()) + StringTable.GetString642());
 
             // A null config is replaced by a default-constructed one, because the classic and
             // banner layouts read colors and fonts from it. The simple layout takes no config.
@@ -454,10 +454,10 @@ namespace Clinic.Support
                                 // printing, so a multi-line phone stays on one footer line.
                                 if (!string.IsNullOrWhiteSpace(receta.TelefonoInstitucion))
                                 {
-                                    string s = receta.TelefonoInstitucion.Replace(StringTable.GetString645(), StringTable.StringAt906()).Replace(StringTable.GetString647(), StringTable.StringAt906()).Replace(StringTable.GetString646(), StringTable.StringAt906());
+                                    string telefono = receta.TelefonoInstitucion.Replace(StringTable.GetString645(), StringTable.StringAt906()).Replace(StringTable.GetString647(), StringTable.StringAt906()).Replace(StringTable.GetString646(), StringTable.StringAt906());
                                     col.Item().AlignRight().Text(t => {
                                         t.DefaultTextStyle((TextStyle k) => k.FontSize(7f).FontColor(Colors.Grey.Darken2));
-                                        t.Span(StringTable.StringAt908() + s);
+                                        t.Span(StringTable.StringAt908() + telefono);
                                         if (!string.IsNullOrWhiteSpace(receta.ExtensionInstitucion)) t.Span(StringTable.StringAt895() + receta.ExtensionInstitucion);
                                     });
                                 }
@@ -569,8 +569,8 @@ namespace Clinic.Support
 
                                 if (!string.IsNullOrWhiteSpace(receta.TelefonoInstitucion))
                                 {
-                                    string s = receta.TelefonoInstitucion.Replace(StringTable.GetString645(), StringTable.StringAt893()).Replace(StringTable.GetString647(), StringTable.StringAt893()).Replace(StringTable.GetString646(), StringTable.StringAt893());
-                                    t.Span(StringTable.StringAt916() + s);
+                                    string telefono = receta.TelefonoInstitucion.Replace(StringTable.GetString645(), StringTable.StringAt893()).Replace(StringTable.GetString647(), StringTable.StringAt893()).Replace(StringTable.GetString646(), StringTable.StringAt893());
+                                    t.Span(StringTable.StringAt916() + telefono);
                                     if (!string.IsNullOrWhiteSpace(receta.ExtensionInstitucion)) t.Span(StringTable.StringAt895() + receta.ExtensionInstitucion);
                                 }
                             });
@@ -589,12 +589,12 @@ namespace Clinic.Support
             // Only the combined character count of diagnosis, medication text and general
             // indications drives the scale. Null fields count as zero. Example: 300 + 150 + 200 =
             // 650, which is over 600, so text shrinks to 70%.
-            int num = (receta.Diagnostico?.Length ?? 0) + (receta.Medicamentos?.Length ?? 0) + (receta.IndicacionesGenerales?.Length ?? 0);
+            int caracteres = (receta.Diagnostico?.Length ?? 0) + (receta.Medicamentos?.Length ?? 0) + (receta.IndicacionesGenerales?.Length ?? 0);
             // Thresholds are tested from the largest down, so the first match wins. Over 600 gives
             // 0.70, 401 to 600 gives 0.80, 251 to 400 gives 0.90, and 250 or less stays at 1.
-            if (num > 600) return 0.70f;
-            if (num > 400) return 0.80f;
-            if (num > 250) return 0.90f;
+            if (caracteres > 600) return 0.70f;
+            if (caracteres > 400) return 0.80f;
+            if (caracteres > 250) return 0.90f;
             return 1f;
         }
 
@@ -649,13 +649,13 @@ namespace Clinic.Support
                 pngs[item.Tipo] = ruta;
             }
 
-            string calc;
+            string edad;
             // Any birth year before 1900 is treated as "no birth date", which includes
             // default(DateTime), whose year is 1. Those patients get a fixed text instead of a
             // birth date and an age of about two thousand years.
             if (paciente.FechaNacimiento.Year < 1900)
             {
-                calc = StringTable.GetString652();
+                edad = StringTable.GetString652();
             }
             else
             {
@@ -663,8 +663,8 @@ namespace Clinic.Support
                 // birthday is still ahead. Example: born 2000-06-15, today 2024-03-01 gives 24,
                 // and Today.AddYears(-24) is 2000-03-01. The birth date is later than that, so the
                 // age is 23.
-                int a = DateTime.Today.Year - paciente.FechaNacimiento.Year; if (paciente.FechaNacimiento.Date > DateTime.Today.AddYears(-a)) a--;
-                calc = StringTable.GetString653() + paciente.FechaNacimiento.ToString(StringTable.GetString654()) + StringTable.GetString655() + a + StringTable.GetString656();
+                int anios = DateTime.Today.Year - paciente.FechaNacimiento.Year; if (paciente.FechaNacimiento.Date > DateTime.Today.AddYears(-anios)) anios--;
+                edad = StringTable.GetString653() + paciente.FechaNacimiento.ToString(StringTable.GetString654()) + StringTable.GetString655() + anios + StringTable.GetString656();
             }
 
             Document.Create(delegate(IDocumentContainer container)
@@ -689,7 +689,7 @@ namespace Clinic.Support
                         c.Item().Background(Colors.Grey.Lighten4).Padding(8f).Column(delegate(ColumnDescriptor inner)
                         {
                             inner.Item().Text(StringTable.StringAt876() + paciente.Nombre + StringTable.GetString682() + paciente.ApellidoPaterno + StringTable.GetString682() + paciente.ApellidoMaterno).Bold();
-                            inner.Item().Text(calc).FontSize(9f);
+                            inner.Item().Text(edad).FontSize(9f);
                             // The dentition label comes from esAdulto, the same flag used to
                             // render the images.
                             inner.Item().Text(StringTable.StringAt921() + (esAdulto ? StringTable.StringAt923() : StringTable.StringAt922())).FontSize(9f);
@@ -1091,9 +1091,9 @@ namespace Clinic.Support
                 // Same age rule as the odontogram report. Subtract the years, then take one off if
                 // the birthday has not yet come this year. Example: born 1990-12-31, on 2024-12-30
                 // the result is 33, not 34.
-                int e = DateTime.Today.Year - paciente.FechaNacimiento.Year;
-                if (paciente.FechaNacimiento.Date > DateTime.Today.AddYears(-e)) e--;
-                edad = StringTable.GetString653() + paciente.FechaNacimiento.ToString(StringTable.GetString654()) + StringTable.GetString655() + e + StringTable.GetString656();
+                int anios = DateTime.Today.Year - paciente.FechaNacimiento.Year;
+                if (paciente.FechaNacimiento.Date > DateTime.Today.AddYears(-anios)) anios--;
+                edad = StringTable.GetString653() + paciente.FechaNacimiento.ToString(StringTable.GetString654()) + StringTable.GetString655() + anios + StringTable.GetString656();
             }
 
             Document.Create(delegate(IDocumentContainer container)
