@@ -90,7 +90,7 @@ public class SqliteClinicRepository
         createCommand.ExecuteNonQuery();
         // The same type argument is used for every column here, so any column added to this list
         // gets that type when it is created.
-        string[] columns = new string[7]
+        string[] columns = new string[]
         {
             StringTable.GetString669(),
             StringTable.cL(),
@@ -755,8 +755,8 @@ public class SqliteClinicRepository
             {
                 if (reader.Read())
                 {
-                    string item = ((!reader.IsDBNull(1)) ? reader.GetString(1) : StringTable.GetString620());
-                    return ((!reader.IsDBNull(0)) ? new DateTime?(DateTime.Parse(reader.GetString(0))) : null, item);
+                    string notas = reader.IsDBNull(1) ? StringTable.GetString620() : reader.GetString(1);
+                    return (reader.IsDBNull(0) ? null : DateTime.Parse(reader.GetString(0)), notas);
                 }
                 return (null, StringTable.GetString620());
             }
@@ -1024,7 +1024,7 @@ public class SqliteClinicRepository
                 TensionArterial = ReadString(StringTable.Dd()),
                 Observaciones = ReadString(StringTable.DE()),
                 Indicaciones = ReadString(StringTable.De()),
-                ProximaCita = (string.IsNullOrWhiteSpace(text) ? ((DateTime?)null) : new DateTime?(DateTime.Parse(text)))
+                ProximaCita = string.IsNullOrWhiteSpace(text) ? null : DateTime.Parse(text)
             });
         }
         return list;
@@ -1085,12 +1085,9 @@ public class SqliteClinicRepository
         command.Parameters.AddWithValue(StringTable.StringAt752(), note.TensionArterial);
         command.Parameters.AddWithValue(StringTable.StringAt805(), note.Observaciones);
         command.Parameters.AddWithValue(StringTable.GetString705(), note.Indicaciones);
-        SqliteParameterCollection parameters = command.Parameters;
-        string str = StringTable.StringAt830();
-        DateTime? proximaCita = note.ProximaCita;
         // DBNull.Value is needed here because a null value passed to AddWithValue is not sent as
         // SQL NULL.
-        parameters.AddWithValue(str, proximaCita.HasValue ? proximaCita.GetValueOrDefault().ToString(StringTable.GetString689()) : ((object)DBNull.Value));
+        command.Parameters.AddWithValue(StringTable.StringAt830(), note.ProximaCita.HasValue ? note.ProximaCita.Value.ToString(StringTable.GetString689()) : DBNull.Value);
     }
     /// <summary>
     /// Columns are read by position 0 through 5. A NULL added date becomes DateTime.Now, so its
