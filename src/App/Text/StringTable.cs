@@ -3,8 +3,8 @@ namespace App.Text;
 internal partial class StringTable
 {
 	/// <summary>
-	/// Each accessor returns the cached entry at its own index and calls aie with that same index,
-	/// a start position and a length only when the slot holds null. The index passed to aie must
+	/// Each accessor returns the cached entry at its own index and calls Lookup with that same index,
+	/// a start position and a length only when the slot holds null. The index passed to Lookup must
 	/// match the cache slot read on the same line, or the value would be looked up under one number
 	/// and requested under another. Positions are laid out back to back: each entry starts where
 	/// the previous one ends, so start(n + 1) = start(n) + length(n). Here 9068 + 50 = 9118, which
@@ -13,63 +13,63 @@ internal partial class StringTable
 	public static string GetString375()
 	{
 		// The ?? operator only falls through on null, so any non-null cached value, including an
-		// empty string, is returned without calling aie again.
-		return StringCache[375] ?? aie(375, 9068, 50);
+		// empty string, is returned without calling Lookup again.
+		return StringCache[375] ?? Lookup(375, 9068, 50);
 	}
 
 	public static string GetString376()
 	{
-		return StringCache[376] ?? aie(376, 9118, 50);
+		return StringCache[376] ?? Lookup(376, 9118, 50);
 	}
 
 	public static string GetString377()
 	{
-		return StringCache[377] ?? aie(377, 9168, 50);
+		return StringCache[377] ?? Lookup(377, 9168, 50);
 	}
 
 	public static string GetString378()
 	{
-		return StringCache[378] ?? aie(378, 9218, 50);
+		return StringCache[378] ?? Lookup(378, 9218, 50);
 	}
 
 	public static string GetString379()
 	{
-		return StringCache[379] ?? aie(379, 9268, 50);
+		return StringCache[379] ?? Lookup(379, 9268, 50);
 	}
 
 	public static string GetString380()
 	{
-		return StringCache[380] ?? aie(380, 9318, 50);
+		return StringCache[380] ?? Lookup(380, 9318, 50);
 	}
 
 	public static string GetString381()
 	{
-		return StringCache[381] ?? aie(381, 9368, 50);
+		return StringCache[381] ?? Lookup(381, 9368, 50);
 	}
 
 	public static string GetString382()
 	{
-		return StringCache[382] ?? aie(382, 9418, 50);
+		return StringCache[382] ?? Lookup(382, 9418, 50);
 	}
 
 	public static string GetString383()
 	{
-		return StringCache[383] ?? aie(383, 9468, 50);
+		return StringCache[383] ?? Lookup(383, 9468, 50);
 	}
 
 	public static string GetString384()
 	{
-		return StringCache[384] ?? aie(384, 9518, 50);
+		return StringCache[384] ?? Lookup(384, 9518, 50);
 	}
 
 	public static string GetString385()
 	{
-		return StringCache[385] ?? aie(385, 9568, 50);
+		return StringCache[385] ?? Lookup(385, 9568, 50);
 	}
 
 	public static string GetString386()
 	{
-		return StringCache[386] ?? aie(386, 9618, 50);
+		return StringCache[386] ?? Lookup(386, 9618, 50);
 	}
 
 	/// <summary>
@@ -79,37 +79,37 @@ internal partial class StringTable
 	/// </summary>
 	public static string GetString387()
 	{
-		return StringCache[387] ?? aie(387, 9668, 63);
+		return StringCache[387] ?? Lookup(387, 9668, 63);
 	}
 
 	public static string GetString388()
 	{
-		return StringCache[388] ?? aie(388, 9731, 63);
+		return StringCache[388] ?? Lookup(388, 9731, 63);
 	}
 
 	public static string GetString389()
 	{
-		return StringCache[389] ?? aie(389, 9794, 63);
+		return StringCache[389] ?? Lookup(389, 9794, 63);
 	}
 
 	public static string GetString390()
 	{
-		return StringCache[390] ?? aie(390, 9857, 63);
+		return StringCache[390] ?? Lookup(390, 9857, 63);
 	}
 
 	public static string GetString391()
 	{
-		return StringCache[391] ?? aie(391, 9920, 63);
+		return StringCache[391] ?? Lookup(391, 9920, 63);
 	}
 
 	public static string GetString392()
 	{
-		return StringCache[392] ?? aie(392, 9983, 63);
+		return StringCache[392] ?? Lookup(392, 9983, 63);
 	}
 
 	public static string GetString393()
 	{
-		return StringCache[393] ?? aie(393, 10046, 63);
+		return StringCache[393] ?? Lookup(393, 10046, 63);
 	}
 
 	/// <summary>
@@ -118,27 +118,27 @@ internal partial class StringTable
 	/// </summary>
 	public static string GetString394()
 	{
-		return StringCache[394] ?? aie(394, 10109, 67);
+		return StringCache[394] ?? Lookup(394, 10109, 67);
 	}
 
 	public static string GetString395()
 	{
-		return StringCache[395] ?? aie(395, 10176, 67);
+		return StringCache[395] ?? Lookup(395, 10176, 67);
 	}
 
 	public static string GetString396()
 	{
-		return StringCache[396] ?? aie(396, 10243, 67);
+		return StringCache[396] ?? Lookup(396, 10243, 67);
 	}
 
 	public static string GetString397()
 	{
-		return StringCache[397] ?? aie(397, 10310, 67);
+		return StringCache[397] ?? Lookup(397, 10310, 67);
 	}
 
 	public static string GetString398()
 	{
-		return StringCache[398] ?? aie(398, 10377, 67);
+		return StringCache[398] ?? Lookup(398, 10377, 67);
 	}
 
 	/// <summary>
@@ -147,62 +147,62 @@ internal partial class StringTable
 	/// </summary>
 	public static string GetString399()
 	{
-		return StringCache[399] ?? aie(399, 10444, 55);
+		return StringCache[399] ?? Lookup(399, 10444, 55);
 	}
 
 	public static string GetString400()
 	{
-		return StringCache[400] ?? aie(400, 10499, 55);
+		return StringCache[400] ?? Lookup(400, 10499, 55);
 	}
 
 	public static string GetString401()
 	{
-		return StringCache[401] ?? aie(401, 10554, 55);
+		return StringCache[401] ?? Lookup(401, 10554, 55);
 	}
 
 	public static string GetString402()
 	{
-		return StringCache[402] ?? aie(402, 10609, 55);
+		return StringCache[402] ?? Lookup(402, 10609, 55);
 	}
 
 	public static string GetString403()
 	{
-		return StringCache[403] ?? aie(403, 10664, 55);
+		return StringCache[403] ?? Lookup(403, 10664, 55);
 	}
 
 	public static string GetString404()
 	{
-		return StringCache[404] ?? aie(404, 10719, 55);
+		return StringCache[404] ?? Lookup(404, 10719, 55);
 	}
 
 	public static string GetString405()
 	{
-		return StringCache[405] ?? aie(405, 10774, 55);
+		return StringCache[405] ?? Lookup(405, 10774, 55);
 	}
 
 	public static string GetString406()
 	{
-		return StringCache[406] ?? aie(406, 10829, 55);
+		return StringCache[406] ?? Lookup(406, 10829, 55);
 	}
 
 	public static string GetString407()
 	{
-		return StringCache[407] ?? aie(407, 10884, 55);
+		return StringCache[407] ?? Lookup(407, 10884, 55);
 	}
 
 	public static string GetString408()
 	{
-		return StringCache[408] ?? aie(408, 10939, 55);
+		return StringCache[408] ?? Lookup(408, 10939, 55);
 	}
 
 	public static string GetString409()
 	{
-		return StringCache[409] ?? aie(409, 10994, 55);
+		return StringCache[409] ?? Lookup(409, 10994, 55);
 	}
 
 	public static string GetString410()
 	{
-		return StringCache[410] ?? aie(410, 11049, 55);
+		return StringCache[410] ?? Lookup(410, 11049, 55);
 	}
 
 	/// <summary>
@@ -210,102 +210,102 @@ internal partial class StringTable
 	/// </summary>
 	public static string GetString411()
 	{
-		return StringCache[411] ?? aie(411, 11104, 61);
+		return StringCache[411] ?? Lookup(411, 11104, 61);
 	}
 
 	public static string GetString412()
 	{
-		return StringCache[412] ?? aie(412, 11165, 61);
+		return StringCache[412] ?? Lookup(412, 11165, 61);
 	}
 
 	public static string GetString413()
 	{
-		return StringCache[413] ?? aie(413, 11226, 61);
+		return StringCache[413] ?? Lookup(413, 11226, 61);
 	}
 
 	public static string GetString414()
 	{
-		return StringCache[414] ?? aie(414, 11287, 61);
+		return StringCache[414] ?? Lookup(414, 11287, 61);
 	}
 
 	public static string GetString415()
 	{
-		return StringCache[415] ?? aie(415, 11348, 61);
+		return StringCache[415] ?? Lookup(415, 11348, 61);
 	}
 
 	public static string GetString416()
 	{
-		return StringCache[416] ?? aie(416, 11409, 61);
+		return StringCache[416] ?? Lookup(416, 11409, 61);
 	}
 
 	public static string GetString417()
 	{
-		return StringCache[417] ?? aie(417, 11470, 61);
+		return StringCache[417] ?? Lookup(417, 11470, 61);
 	}
 
 	public static string GetString418()
 	{
-		return StringCache[418] ?? aie(418, 11531, 61);
+		return StringCache[418] ?? Lookup(418, 11531, 61);
 	}
 
 	public static string GetString419()
 	{
-		return StringCache[419] ?? aie(419, 11592, 61);
+		return StringCache[419] ?? Lookup(419, 11592, 61);
 	}
 
 	public static string GetString420()
 	{
-		return StringCache[420] ?? aie(420, 11653, 56);
+		return StringCache[420] ?? Lookup(420, 11653, 56);
 	}
 
 	public static string GetString421()
 	{
-		return StringCache[421] ?? aie(421, 11709, 56);
+		return StringCache[421] ?? Lookup(421, 11709, 56);
 	}
 
 	public static string GetString422()
 	{
-		return StringCache[422] ?? aie(422, 11765, 56);
+		return StringCache[422] ?? Lookup(422, 11765, 56);
 	}
 
 	public static string GetString423()
 	{
-		return StringCache[423] ?? aie(423, 11821, 56);
+		return StringCache[423] ?? Lookup(423, 11821, 56);
 	}
 
 	public static string GetString424()
 	{
-		return StringCache[424] ?? aie(424, 11877, 56);
+		return StringCache[424] ?? Lookup(424, 11877, 56);
 	}
 
 	public static string GetString425()
 	{
-		return StringCache[425] ?? aie(425, 11933, 56);
+		return StringCache[425] ?? Lookup(425, 11933, 56);
 	}
 
 	public static string GetString426()
 	{
-		return StringCache[426] ?? aie(426, 11989, 56);
+		return StringCache[426] ?? Lookup(426, 11989, 56);
 	}
 
 	public static string GetString427()
 	{
-		return StringCache[427] ?? aie(427, 12045, 56);
+		return StringCache[427] ?? Lookup(427, 12045, 56);
 	}
 
 	public static string GetString428()
 	{
-		return StringCache[428] ?? aie(428, 12101, 56);
+		return StringCache[428] ?? Lookup(428, 12101, 56);
 	}
 
 	public static string GetString429()
 	{
-		return StringCache[429] ?? aie(429, 12157, 56);
+		return StringCache[429] ?? Lookup(429, 12157, 56);
 	}
 
 	public static string GetString430()
 	{
-		return StringCache[430] ?? aie(430, 12213, 56);
+		return StringCache[430] ?? Lookup(430, 12213, 56);
 	}
 
 	/// <summary>
@@ -313,92 +313,92 @@ internal partial class StringTable
 	/// </summary>
 	public static string GetString431()
 	{
-		return StringCache[431] ?? aie(431, 12269, 62);
+		return StringCache[431] ?? Lookup(431, 12269, 62);
 	}
 
 	public static string GetString432()
 	{
-		return StringCache[432] ?? aie(432, 12331, 62);
+		return StringCache[432] ?? Lookup(432, 12331, 62);
 	}
 
 	public static string GetString433()
 	{
-		return StringCache[433] ?? aie(433, 12393, 62);
+		return StringCache[433] ?? Lookup(433, 12393, 62);
 	}
 
 	public static string GetString434()
 	{
-		return StringCache[434] ?? aie(434, 12455, 62);
+		return StringCache[434] ?? Lookup(434, 12455, 62);
 	}
 
 	public static string GetString435()
 	{
-		return StringCache[435] ?? aie(435, 12517, 62);
+		return StringCache[435] ?? Lookup(435, 12517, 62);
 	}
 
 	public static string GetString436()
 	{
-		return StringCache[436] ?? aie(436, 12579, 62);
+		return StringCache[436] ?? Lookup(436, 12579, 62);
 	}
 
 	public static string GetString437()
 	{
-		return StringCache[437] ?? aie(437, 12641, 62);
+		return StringCache[437] ?? Lookup(437, 12641, 62);
 	}
 
 	public static string GetString438()
 	{
-		return StringCache[438] ?? aie(438, 12703, 62);
+		return StringCache[438] ?? Lookup(438, 12703, 62);
 	}
 
 	public static string GetString439()
 	{
-		return StringCache[439] ?? aie(439, 12765, 62);
+		return StringCache[439] ?? Lookup(439, 12765, 62);
 	}
 
 	public static string GetString440()
 	{
-		return StringCache[440] ?? aie(440, 12827, 60);
+		return StringCache[440] ?? Lookup(440, 12827, 60);
 	}
 
 	public static string GetString441()
 	{
-		return StringCache[441] ?? aie(441, 12887, 60);
+		return StringCache[441] ?? Lookup(441, 12887, 60);
 	}
 
 	public static string GetString442()
 	{
-		return StringCache[442] ?? aie(442, 12947, 60);
+		return StringCache[442] ?? Lookup(442, 12947, 60);
 	}
 
 	public static string GetString443()
 	{
-		return StringCache[443] ?? aie(443, 13007, 60);
+		return StringCache[443] ?? Lookup(443, 13007, 60);
 	}
 
 	public static string GetString444()
 	{
-		return StringCache[444] ?? aie(444, 13067, 60);
+		return StringCache[444] ?? Lookup(444, 13067, 60);
 	}
 
 	public static string GetString445()
 	{
-		return StringCache[445] ?? aie(445, 13127, 60);
+		return StringCache[445] ?? Lookup(445, 13127, 60);
 	}
 
 	public static string GetString446()
 	{
-		return StringCache[446] ?? aie(446, 13187, 60);
+		return StringCache[446] ?? Lookup(446, 13187, 60);
 	}
 
 	public static string GetString447()
 	{
-		return StringCache[447] ?? aie(447, 13247, 60);
+		return StringCache[447] ?? Lookup(447, 13247, 60);
 	}
 
 	public static string GetString448()
 	{
-		return StringCache[448] ?? aie(448, 13307, 60);
+		return StringCache[448] ?? Lookup(448, 13307, 60);
 	}
 
 	/// <summary>
@@ -407,87 +407,87 @@ internal partial class StringTable
 	/// </summary>
 	public static string GetString449()
 	{
-		return StringCache[449] ?? aie(449, 13367, 57);
+		return StringCache[449] ?? Lookup(449, 13367, 57);
 	}
 
 	public static string GetString450()
 	{
-		return StringCache[450] ?? aie(450, 13424, 57);
+		return StringCache[450] ?? Lookup(450, 13424, 57);
 	}
 
 	public static string GetString451()
 	{
-		return StringCache[451] ?? aie(451, 13481, 57);
+		return StringCache[451] ?? Lookup(451, 13481, 57);
 	}
 
 	public static string GetString452()
 	{
-		return StringCache[452] ?? aie(452, 13538, 57);
+		return StringCache[452] ?? Lookup(452, 13538, 57);
 	}
 
 	public static string GetString453()
 	{
-		return StringCache[453] ?? aie(453, 13595, 57);
+		return StringCache[453] ?? Lookup(453, 13595, 57);
 	}
 
 	public static string GetString454()
 	{
-		return StringCache[454] ?? aie(454, 13652, 57);
+		return StringCache[454] ?? Lookup(454, 13652, 57);
 	}
 
 	public static string GetString455()
 	{
-		return StringCache[455] ?? aie(455, 13709, 57);
+		return StringCache[455] ?? Lookup(455, 13709, 57);
 	}
 
 	public static string GetString456()
 	{
-		return StringCache[456] ?? aie(456, 13766, 57);
+		return StringCache[456] ?? Lookup(456, 13766, 57);
 	}
 
 	public static string GetString457()
 	{
-		return StringCache[457] ?? aie(457, 13823, 57);
+		return StringCache[457] ?? Lookup(457, 13823, 57);
 	}
 
 	public static string GetString458()
 	{
-		return StringCache[458] ?? aie(458, 13880, 57);
+		return StringCache[458] ?? Lookup(458, 13880, 57);
 	}
 
 	public static string GetString459()
 	{
-		return StringCache[459] ?? aie(459, 13937, 57);
+		return StringCache[459] ?? Lookup(459, 13937, 57);
 	}
 
 	public static string GetString460()
 	{
-		return StringCache[460] ?? aie(460, 13994, 57);
+		return StringCache[460] ?? Lookup(460, 13994, 57);
 	}
 
 	public static string GetString461()
 	{
-		return StringCache[461] ?? aie(461, 14051, 57);
+		return StringCache[461] ?? Lookup(461, 14051, 57);
 	}
 
 	public static string GetString462()
 	{
-		return StringCache[462] ?? aie(462, 14108, 57);
+		return StringCache[462] ?? Lookup(462, 14108, 57);
 	}
 
 	public static string GetString463()
 	{
-		return StringCache[463] ?? aie(463, 14165, 57);
+		return StringCache[463] ?? Lookup(463, 14165, 57);
 	}
 
 	public static string GetString464()
 	{
-		return StringCache[464] ?? aie(464, 14222, 57);
+		return StringCache[464] ?? Lookup(464, 14222, 57);
 	}
 
 	public static string GetString465()
 	{
-		return StringCache[465] ?? aie(465, 14279, 57);
+		return StringCache[465] ?? Lookup(465, 14279, 57);
 	}
 
 	/// <summary>
@@ -495,137 +495,137 @@ internal partial class StringTable
 	/// </summary>
 	public static string GetString466()
 	{
-		return StringCache[466] ?? aie(466, 14336, 59);
+		return StringCache[466] ?? Lookup(466, 14336, 59);
 	}
 
 	public static string GetString467()
 	{
-		return StringCache[467] ?? aie(467, 14395, 59);
+		return StringCache[467] ?? Lookup(467, 14395, 59);
 	}
 
 	public static string GetString468()
 	{
-		return StringCache[468] ?? aie(468, 14454, 59);
+		return StringCache[468] ?? Lookup(468, 14454, 59);
 	}
 
 	public static string GetString469()
 	{
-		return StringCache[469] ?? aie(469, 14513, 59);
+		return StringCache[469] ?? Lookup(469, 14513, 59);
 	}
 
 	public static string GetString470()
 	{
-		return StringCache[470] ?? aie(470, 14572, 59);
+		return StringCache[470] ?? Lookup(470, 14572, 59);
 	}
 
 	public static string GetString471()
 	{
-		return StringCache[471] ?? aie(471, 14631, 59);
+		return StringCache[471] ?? Lookup(471, 14631, 59);
 	}
 
 	public static string GetString472()
 	{
-		return StringCache[472] ?? aie(472, 14690, 59);
+		return StringCache[472] ?? Lookup(472, 14690, 59);
 	}
 
 	public static string GetString473()
 	{
-		return StringCache[473] ?? aie(473, 14749, 59);
+		return StringCache[473] ?? Lookup(473, 14749, 59);
 	}
 
 	public static string GetString474()
 	{
-		return StringCache[474] ?? aie(474, 14808, 59);
+		return StringCache[474] ?? Lookup(474, 14808, 59);
 	}
 
 	public static string GetString475()
 	{
-		return StringCache[475] ?? aie(475, 14867, 59);
+		return StringCache[475] ?? Lookup(475, 14867, 59);
 	}
 
 	public static string GetString476()
 	{
-		return StringCache[476] ?? aie(476, 14926, 59);
+		return StringCache[476] ?? Lookup(476, 14926, 59);
 	}
 
 	public static string GetString477()
 	{
-		return StringCache[477] ?? aie(477, 14985, 51);
+		return StringCache[477] ?? Lookup(477, 14985, 51);
 	}
 
 	public static string GetString478()
 	{
-		return StringCache[478] ?? aie(478, 15036, 51);
+		return StringCache[478] ?? Lookup(478, 15036, 51);
 	}
 
 	public static string GetString479()
 	{
-		return StringCache[479] ?? aie(479, 15087, 51);
+		return StringCache[479] ?? Lookup(479, 15087, 51);
 	}
 
 	public static string GetString480()
 	{
-		return StringCache[480] ?? aie(480, 15138, 51);
+		return StringCache[480] ?? Lookup(480, 15138, 51);
 	}
 
 	public static string GetString481()
 	{
-		return StringCache[481] ?? aie(481, 15189, 51);
+		return StringCache[481] ?? Lookup(481, 15189, 51);
 	}
 
 	public static string GetString482()
 	{
-		return StringCache[482] ?? aie(482, 15240, 51);
+		return StringCache[482] ?? Lookup(482, 15240, 51);
 	}
 
 	public static string GetString483()
 	{
-		return StringCache[483] ?? aie(483, 15291, 51);
+		return StringCache[483] ?? Lookup(483, 15291, 51);
 	}
 
 	public static string GetString484()
 	{
-		return StringCache[484] ?? aie(484, 15342, 51);
+		return StringCache[484] ?? Lookup(484, 15342, 51);
 	}
 
 	public static string GetString485()
 	{
-		return StringCache[485] ?? aie(485, 15393, 51);
+		return StringCache[485] ?? Lookup(485, 15393, 51);
 	}
 
 	public static string GetString486()
 	{
-		return StringCache[486] ?? aie(486, 15444, 51);
+		return StringCache[486] ?? Lookup(486, 15444, 51);
 	}
 
 	public static string GetString487()
 	{
-		return StringCache[487] ?? aie(487, 15495, 51);
+		return StringCache[487] ?? Lookup(487, 15495, 51);
 	}
 
 	public static string GetString488()
 	{
-		return StringCache[488] ?? aie(488, 15546, 51);
+		return StringCache[488] ?? Lookup(488, 15546, 51);
 	}
 
 	public static string GetString489()
 	{
-		return StringCache[489] ?? aie(489, 15597, 51);
+		return StringCache[489] ?? Lookup(489, 15597, 51);
 	}
 
 	public static string GetString490()
 	{
-		return StringCache[490] ?? aie(490, 15648, 51);
+		return StringCache[490] ?? Lookup(490, 15648, 51);
 	}
 
 	public static string GetString491()
 	{
-		return StringCache[491] ?? aie(491, 15699, 51);
+		return StringCache[491] ?? Lookup(491, 15699, 51);
 	}
 
 	public static string GetString492()
 	{
-		return StringCache[492] ?? aie(492, 15750, 51);
+		return StringCache[492] ?? Lookup(492, 15750, 51);
 	}
 
 	/// <summary>
@@ -633,227 +633,227 @@ internal partial class StringTable
 	/// </summary>
 	public static string GetString493()
 	{
-		return StringCache[493] ?? aie(493, 15801, 58);
+		return StringCache[493] ?? Lookup(493, 15801, 58);
 	}
 
 	public static string GetString494()
 	{
-		return StringCache[494] ?? aie(494, 15859, 58);
+		return StringCache[494] ?? Lookup(494, 15859, 58);
 	}
 
 	public static string GetString495()
 	{
-		return StringCache[495] ?? aie(495, 15917, 58);
+		return StringCache[495] ?? Lookup(495, 15917, 58);
 	}
 
 	public static string GetString496()
 	{
-		return StringCache[496] ?? aie(496, 15975, 58);
+		return StringCache[496] ?? Lookup(496, 15975, 58);
 	}
 
 	public static string GetString497()
 	{
-		return StringCache[497] ?? aie(497, 16033, 58);
+		return StringCache[497] ?? Lookup(497, 16033, 58);
 	}
 
 	public static string GetString498()
 	{
-		return StringCache[498] ?? aie(498, 16091, 58);
+		return StringCache[498] ?? Lookup(498, 16091, 58);
 	}
 
 	public static string GetString499()
 	{
-		return StringCache[499] ?? aie(499, 16149, 58);
+		return StringCache[499] ?? Lookup(499, 16149, 58);
 	}
 
 	public static string GetString500()
 	{
-		return StringCache[500] ?? aie(500, 16207, 58);
+		return StringCache[500] ?? Lookup(500, 16207, 58);
 	}
 
 	public static string GetString501()
 	{
-		return StringCache[501] ?? aie(501, 16265, 53);
+		return StringCache[501] ?? Lookup(501, 16265, 53);
 	}
 
 	public static string GetString502()
 	{
-		return StringCache[502] ?? aie(502, 16318, 53);
+		return StringCache[502] ?? Lookup(502, 16318, 53);
 	}
 
 	public static string GetString503()
 	{
-		return StringCache[503] ?? aie(503, 16371, 53);
+		return StringCache[503] ?? Lookup(503, 16371, 53);
 	}
 
 	public static string GetString504()
 	{
-		return StringCache[504] ?? aie(504, 16424, 53);
+		return StringCache[504] ?? Lookup(504, 16424, 53);
 	}
 
 	public static string GetString505()
 	{
-		return StringCache[505] ?? aie(505, 16477, 53);
+		return StringCache[505] ?? Lookup(505, 16477, 53);
 	}
 
 	public static string GetString506()
 	{
-		return StringCache[506] ?? aie(506, 16530, 53);
+		return StringCache[506] ?? Lookup(506, 16530, 53);
 	}
 
 	public static string GetString507()
 	{
-		return StringCache[507] ?? aie(507, 16583, 53);
+		return StringCache[507] ?? Lookup(507, 16583, 53);
 	}
 
 	public static string GetString508()
 	{
-		return StringCache[508] ?? aie(508, 16636, 48);
+		return StringCache[508] ?? Lookup(508, 16636, 48);
 	}
 
 	public static string GetString509()
 	{
-		return StringCache[509] ?? aie(509, 16684, 48);
+		return StringCache[509] ?? Lookup(509, 16684, 48);
 	}
 
 	public static string GetString510()
 	{
-		return StringCache[510] ?? aie(510, 16732, 48);
+		return StringCache[510] ?? Lookup(510, 16732, 48);
 	}
 
 	public static string GetString511()
 	{
-		return StringCache[511] ?? aie(511, 16780, 48);
+		return StringCache[511] ?? Lookup(511, 16780, 48);
 	}
 
 	public static string GetString512()
 	{
-		return StringCache[512] ?? aie(512, 16828, 48);
+		return StringCache[512] ?? Lookup(512, 16828, 48);
 	}
 
 	public static string GetString513()
 	{
-		return StringCache[513] ?? aie(513, 16876, 48);
+		return StringCache[513] ?? Lookup(513, 16876, 48);
 	}
 
 	public static string GetString514()
 	{
-		return StringCache[514] ?? aie(514, 16924, 48);
+		return StringCache[514] ?? Lookup(514, 16924, 48);
 	}
 
 	public static string GetString515()
 	{
-		return StringCache[515] ?? aie(515, 16972, 48);
+		return StringCache[515] ?? Lookup(515, 16972, 48);
 	}
 
 	public static string GetString516()
 	{
-		return StringCache[516] ?? aie(516, 17020, 48);
+		return StringCache[516] ?? Lookup(516, 17020, 48);
 	}
 
 	public static string GetString517()
 	{
-		return StringCache[517] ?? aie(517, 17068, 48);
+		return StringCache[517] ?? Lookup(517, 17068, 48);
 	}
 
 	public static string GetString518()
 	{
-		return StringCache[518] ?? aie(518, 17116, 52);
+		return StringCache[518] ?? Lookup(518, 17116, 52);
 	}
 
 	public static string GetString519()
 	{
-		return StringCache[519] ?? aie(519, 17168, 52);
+		return StringCache[519] ?? Lookup(519, 17168, 52);
 	}
 
 	public static string GetString520()
 	{
-		return StringCache[520] ?? aie(520, 17220, 52);
+		return StringCache[520] ?? Lookup(520, 17220, 52);
 	}
 
 	public static string GetString521()
 	{
-		return StringCache[521] ?? aie(521, 17272, 52);
+		return StringCache[521] ?? Lookup(521, 17272, 52);
 	}
 
 	public static string GetString522()
 	{
-		return StringCache[522] ?? aie(522, 17324, 52);
+		return StringCache[522] ?? Lookup(522, 17324, 52);
 	}
 
 	public static string GetString523()
 	{
-		return StringCache[523] ?? aie(523, 17376, 52);
+		return StringCache[523] ?? Lookup(523, 17376, 52);
 	}
 
 	public static string GetString524()
 	{
-		return StringCache[524] ?? aie(524, 17428, 52);
+		return StringCache[524] ?? Lookup(524, 17428, 52);
 	}
 
 	public static string GetString525()
 	{
-		return StringCache[525] ?? aie(525, 17480, 52);
+		return StringCache[525] ?? Lookup(525, 17480, 52);
 	}
 
 	public static string GetString526()
 	{
-		return StringCache[526] ?? aie(526, 17532, 52);
+		return StringCache[526] ?? Lookup(526, 17532, 52);
 	}
 
 	public static string GetString527()
 	{
-		return StringCache[527] ?? aie(527, 17584, 52);
+		return StringCache[527] ?? Lookup(527, 17584, 52);
 	}
 
 	public static string GetString528()
 	{
-		return StringCache[528] ?? aie(528, 17636, 52);
+		return StringCache[528] ?? Lookup(528, 17636, 52);
 	}
 
 	public static string GetString529()
 	{
-		return StringCache[529] ?? aie(529, 17688, 52);
+		return StringCache[529] ?? Lookup(529, 17688, 52);
 	}
 
 	public static string GetString530()
 	{
-		return StringCache[530] ?? aie(530, 17740, 52);
+		return StringCache[530] ?? Lookup(530, 17740, 52);
 	}
 
 	public static string GetString531()
 	{
-		return StringCache[531] ?? aie(531, 17792, 52);
+		return StringCache[531] ?? Lookup(531, 17792, 52);
 	}
 
 	public static string GetString532()
 	{
-		return StringCache[532] ?? aie(532, 17844, 52);
+		return StringCache[532] ?? Lookup(532, 17844, 52);
 	}
 
 	public static string GetString533()
 	{
-		return StringCache[533] ?? aie(533, 17896, 52);
+		return StringCache[533] ?? Lookup(533, 17896, 52);
 	}
 
 	public static string GetString534()
 	{
-		return StringCache[534] ?? aie(534, 17948, 52);
+		return StringCache[534] ?? Lookup(534, 17948, 52);
 	}
 
 	public static string GetString535()
 	{
-		return StringCache[535] ?? aie(535, 18000, 52);
+		return StringCache[535] ?? Lookup(535, 18000, 52);
 	}
 
 	public static string GetString536()
 	{
-		return StringCache[536] ?? aie(536, 18052, 52);
+		return StringCache[536] ?? Lookup(536, 18052, 52);
 	}
 
 	public static string GetString537()
 	{
-		return StringCache[537] ?? aie(537, 18104, 52);
+		return StringCache[537] ?? Lookup(537, 18104, 52);
 	}
 
 	/// <summary>
@@ -862,27 +862,27 @@ internal partial class StringTable
 	/// </summary>
 	public static string GetString538()
 	{
-		return StringCache[538] ?? aie(538, 18156, 70);
+		return StringCache[538] ?? Lookup(538, 18156, 70);
 	}
 
 	public static string GetString539()
 	{
-		return StringCache[539] ?? aie(539, 18226, 70);
+		return StringCache[539] ?? Lookup(539, 18226, 70);
 	}
 
 	public static string GetString540()
 	{
-		return StringCache[540] ?? aie(540, 18296, 64);
+		return StringCache[540] ?? Lookup(540, 18296, 64);
 	}
 
 	public static string GetString541()
 	{
-		return StringCache[541] ?? aie(541, 18360, 64);
+		return StringCache[541] ?? Lookup(541, 18360, 64);
 	}
 
 	public static string GetString542()
 	{
-		return StringCache[542] ?? aie(542, 18424, 64);
+		return StringCache[542] ?? Lookup(542, 18424, 64);
 	}
 
 	/// <summary>
@@ -891,177 +891,177 @@ internal partial class StringTable
 	/// </summary>
 	public static string GetString543()
 	{
-		return StringCache[543] ?? aie(543, 18488, 72);
+		return StringCache[543] ?? Lookup(543, 18488, 72);
 	}
 
 	public static string GetString544()
 	{
-		return StringCache[544] ?? aie(544, 18560, 66);
+		return StringCache[544] ?? Lookup(544, 18560, 66);
 	}
 
 	public static string GetString545()
 	{
-		return StringCache[545] ?? aie(545, 18626, 66);
+		return StringCache[545] ?? Lookup(545, 18626, 66);
 	}
 
 	public static string GetString546()
 	{
-		return StringCache[546] ?? aie(546, 18692, 66);
+		return StringCache[546] ?? Lookup(546, 18692, 66);
 	}
 
 	public static string GetString547()
 	{
-		return StringCache[547] ?? aie(547, 18758, 54);
+		return StringCache[547] ?? Lookup(547, 18758, 54);
 	}
 
 	public static string GetString548()
 	{
-		return StringCache[548] ?? aie(548, 18812, 54);
+		return StringCache[548] ?? Lookup(548, 18812, 54);
 	}
 
 	public static string GetString549()
 	{
-		return StringCache[549] ?? aie(549, 18866, 54);
+		return StringCache[549] ?? Lookup(549, 18866, 54);
 	}
 
 	public static string GetString550()
 	{
-		return StringCache[550] ?? aie(550, 18920, 54);
+		return StringCache[550] ?? Lookup(550, 18920, 54);
 	}
 
 	public static string GetString551()
 	{
-		return StringCache[551] ?? aie(551, 18974, 54);
+		return StringCache[551] ?? Lookup(551, 18974, 54);
 	}
 
 	public static string GetString552()
 	{
-		return StringCache[552] ?? aie(552, 19028, 54);
+		return StringCache[552] ?? Lookup(552, 19028, 54);
 	}
 
 	public static string GetString553()
 	{
-		return StringCache[553] ?? aie(553, 19082, 54);
+		return StringCache[553] ?? Lookup(553, 19082, 54);
 	}
 
 	public static string GetString554()
 	{
-		return StringCache[554] ?? aie(554, 19136, 54);
+		return StringCache[554] ?? Lookup(554, 19136, 54);
 	}
 
 	public static string GetString555()
 	{
-		return StringCache[555] ?? aie(555, 19190, 54);
+		return StringCache[555] ?? Lookup(555, 19190, 54);
 	}
 
 	public static string GetString556()
 	{
-		return StringCache[556] ?? aie(556, 19244, 69);
+		return StringCache[556] ?? Lookup(556, 19244, 69);
 	}
 
 	public static string GetString557()
 	{
-		return StringCache[557] ?? aie(557, 19313, 69);
+		return StringCache[557] ?? Lookup(557, 19313, 69);
 	}
 
 	public static string GetString558()
 	{
-		return StringCache[558] ?? aie(558, 19382, 69);
+		return StringCache[558] ?? Lookup(558, 19382, 69);
 	}
 
 	public static string GetString559()
 	{
-		return StringCache[559] ?? aie(559, 19451, 47);
+		return StringCache[559] ?? Lookup(559, 19451, 47);
 	}
 
 	public static string GetString560()
 	{
-		return StringCache[560] ?? aie(560, 19498, 47);
+		return StringCache[560] ?? Lookup(560, 19498, 47);
 	}
 
 	public static string GetString561()
 	{
-		return StringCache[561] ?? aie(561, 19545, 47);
+		return StringCache[561] ?? Lookup(561, 19545, 47);
 	}
 
 	public static string GetString562()
 	{
-		return StringCache[562] ?? aie(562, 19592, 47);
+		return StringCache[562] ?? Lookup(562, 19592, 47);
 	}
 
 	public static string GetString563()
 	{
-		return StringCache[563] ?? aie(563, 19639, 47);
+		return StringCache[563] ?? Lookup(563, 19639, 47);
 	}
 
 	public static string GetString564()
 	{
-		return StringCache[564] ?? aie(564, 19686, 47);
+		return StringCache[564] ?? Lookup(564, 19686, 47);
 	}
 
 	public static string GetString565()
 	{
-		return StringCache[565] ?? aie(565, 19733, 47);
+		return StringCache[565] ?? Lookup(565, 19733, 47);
 	}
 
 	public static string GetString566()
 	{
-		return StringCache[566] ?? aie(566, 19780, 47);
+		return StringCache[566] ?? Lookup(566, 19780, 47);
 	}
 
 	public static string GetString567()
 	{
-		return StringCache[567] ?? aie(567, 19827, 47);
+		return StringCache[567] ?? Lookup(567, 19827, 47);
 	}
 
 	public static string GetString568()
 	{
-		return StringCache[568] ?? aie(568, 19874, 47);
+		return StringCache[568] ?? Lookup(568, 19874, 47);
 	}
 
 	public static string GetString569()
 	{
-		return StringCache[569] ?? aie(569, 19921, 43);
+		return StringCache[569] ?? Lookup(569, 19921, 43);
 	}
 
 	public static string GetString570()
 	{
-		return StringCache[570] ?? aie(570, 19964, 43);
+		return StringCache[570] ?? Lookup(570, 19964, 43);
 	}
 
 	public static string GetString571()
 	{
-		return StringCache[571] ?? aie(571, 20007, 44);
+		return StringCache[571] ?? Lookup(571, 20007, 44);
 	}
 
 	public static string GetString572()
 	{
-		return StringCache[572] ?? aie(572, 20051, 44);
+		return StringCache[572] ?? Lookup(572, 20051, 44);
 	}
 
 	public static string GetString573()
 	{
-		return StringCache[573] ?? aie(573, 20095, 44);
+		return StringCache[573] ?? Lookup(573, 20095, 44);
 	}
 
 	public static string GetString574()
 	{
-		return StringCache[574] ?? aie(574, 20139, 44);
+		return StringCache[574] ?? Lookup(574, 20139, 44);
 	}
 
 	public static string GetString575()
 	{
-		return StringCache[575] ?? aie(575, 20183, 44);
+		return StringCache[575] ?? Lookup(575, 20183, 44);
 	}
 
 	public static string GetString576()
 	{
-		return StringCache[576] ?? aie(576, 20227, 44);
+		return StringCache[576] ?? Lookup(576, 20227, 44);
 	}
 
 	public static string GetString577()
 	{
-		return StringCache[577] ?? aie(577, 20271, 44);
+		return StringCache[577] ?? Lookup(577, 20271, 44);
 	}
 
 	/// <summary>
@@ -1070,172 +1070,172 @@ internal partial class StringTable
 	/// </summary>
 	public static string GetString578()
 	{
-		return StringCache[578] ?? aie(578, 20315, 78);
+		return StringCache[578] ?? Lookup(578, 20315, 78);
 	}
 
 	public static string GetString579()
 	{
-		return StringCache[579] ?? aie(579, 20393, 78);
+		return StringCache[579] ?? Lookup(579, 20393, 78);
 	}
 
 	public static string GetString580()
 	{
-		return StringCache[580] ?? aie(580, 20471, 41);
+		return StringCache[580] ?? Lookup(580, 20471, 41);
 	}
 
 	public static string GetString581()
 	{
-		return StringCache[581] ?? aie(581, 20512, 41);
+		return StringCache[581] ?? Lookup(581, 20512, 41);
 	}
 
 	public static string GetString582()
 	{
-		return StringCache[582] ?? aie(582, 20553, 41);
+		return StringCache[582] ?? Lookup(582, 20553, 41);
 	}
 
 	public static string GetString583()
 	{
-		return StringCache[583] ?? aie(583, 20594, 42);
+		return StringCache[583] ?? Lookup(583, 20594, 42);
 	}
 
 	public static string GetString584()
 	{
-		return StringCache[584] ?? aie(584, 20636, 42);
+		return StringCache[584] ?? Lookup(584, 20636, 42);
 	}
 
 	public static string GetString585()
 	{
-		return StringCache[585] ?? aie(585, 20678, 42);
+		return StringCache[585] ?? Lookup(585, 20678, 42);
 	}
 
 	public static string GetString586()
 	{
-		return StringCache[586] ?? aie(586, 20720, 46);
+		return StringCache[586] ?? Lookup(586, 20720, 46);
 	}
 
 	public static string GetString587()
 	{
-		return StringCache[587] ?? aie(587, 20766, 46);
+		return StringCache[587] ?? Lookup(587, 20766, 46);
 	}
 
 	public static string GetString588()
 	{
-		return StringCache[588] ?? aie(588, 20812, 46);
+		return StringCache[588] ?? Lookup(588, 20812, 46);
 	}
 
 	public static string GetString589()
 	{
-		return StringCache[589] ?? aie(589, 20858, 46);
+		return StringCache[589] ?? Lookup(589, 20858, 46);
 	}
 
 	public static string GetString590()
 	{
-		return StringCache[590] ?? aie(590, 20904, 49);
+		return StringCache[590] ?? Lookup(590, 20904, 49);
 	}
 
 	public static string GetString591()
 	{
-		return StringCache[591] ?? aie(591, 20953, 49);
+		return StringCache[591] ?? Lookup(591, 20953, 49);
 	}
 
 	public static string GetString592()
 	{
-		return StringCache[592] ?? aie(592, 21002, 49);
+		return StringCache[592] ?? Lookup(592, 21002, 49);
 	}
 
 	public static string GetString593()
 	{
-		return StringCache[593] ?? aie(593, 21051, 49);
+		return StringCache[593] ?? Lookup(593, 21051, 49);
 	}
 
 	public static string GetString594()
 	{
-		return StringCache[594] ?? aie(594, 21100, 49);
+		return StringCache[594] ?? Lookup(594, 21100, 49);
 	}
 
 	public static string GetString595()
 	{
-		return StringCache[595] ?? aie(595, 21149, 49);
+		return StringCache[595] ?? Lookup(595, 21149, 49);
 	}
 
 	public static string GetString596()
 	{
-		return StringCache[596] ?? aie(596, 21198, 49);
+		return StringCache[596] ?? Lookup(596, 21198, 49);
 	}
 
 	public static string GetString597()
 	{
-		return StringCache[597] ?? aie(597, 21247, 49);
+		return StringCache[597] ?? Lookup(597, 21247, 49);
 	}
 
 	public static string GetString598()
 	{
-		return StringCache[598] ?? aie(598, 21296, 49);
+		return StringCache[598] ?? Lookup(598, 21296, 49);
 	}
 
 	public static string GetString599()
 	{
-		return StringCache[599] ?? aie(599, 21345, 49);
+		return StringCache[599] ?? Lookup(599, 21345, 49);
 	}
 
 	public static string GetString600()
 	{
-		return StringCache[600] ?? aie(600, 21394, 45);
+		return StringCache[600] ?? Lookup(600, 21394, 45);
 	}
 
 	public static string GetString601()
 	{
-		return StringCache[601] ?? aie(601, 21439, 45);
+		return StringCache[601] ?? Lookup(601, 21439, 45);
 	}
 
 	public static string GetString602()
 	{
-		return StringCache[602] ?? aie(602, 21484, 45);
+		return StringCache[602] ?? Lookup(602, 21484, 45);
 	}
 
 	public static string GetString603()
 	{
-		return StringCache[603] ?? aie(603, 21529, 45);
+		return StringCache[603] ?? Lookup(603, 21529, 45);
 	}
 
 	public static string GetString604()
 	{
-		return StringCache[604] ?? aie(604, 21574, 45);
+		return StringCache[604] ?? Lookup(604, 21574, 45);
 	}
 
 	public static string GetString605()
 	{
-		return StringCache[605] ?? aie(605, 21619, 45);
+		return StringCache[605] ?? Lookup(605, 21619, 45);
 	}
 
 	public static string GetString606()
 	{
-		return StringCache[606] ?? aie(606, 21664, 45);
+		return StringCache[606] ?? Lookup(606, 21664, 45);
 	}
 
 	public static string GetString607()
 	{
-		return StringCache[607] ?? aie(607, 21709, 45);
+		return StringCache[607] ?? Lookup(607, 21709, 45);
 	}
 
 	public static string GetString608()
 	{
-		return StringCache[608] ?? aie(608, 21754, 71);
+		return StringCache[608] ?? Lookup(608, 21754, 71);
 	}
 
 	public static string GetString609()
 	{
-		return StringCache[609] ?? aie(609, 21825, 71);
+		return StringCache[609] ?? Lookup(609, 21825, 71);
 	}
 
 	public static string GetString610()
 	{
-		return StringCache[610] ?? aie(610, 21896, 65);
+		return StringCache[610] ?? Lookup(610, 21896, 65);
 	}
 
 	public static string GetString611()
 	{
-		return StringCache[611] ?? aie(611, 21961, 40);
+		return StringCache[611] ?? Lookup(611, 21961, 40);
 	}
 
 	/// <summary>
@@ -1244,42 +1244,42 @@ internal partial class StringTable
 	/// </summary>
 	public static string GetString612()
 	{
-		return StringCache[612] ?? aie(612, 22001, 8);
+		return StringCache[612] ?? Lookup(612, 22001, 8);
 	}
 
 	public static string GetString613()
 	{
-		return StringCache[613] ?? aie(613, 22009, 8);
+		return StringCache[613] ?? Lookup(613, 22009, 8);
 	}
 
 	public static string GetString614()
 	{
-		return StringCache[614] ?? aie(614, 22017, 31);
+		return StringCache[614] ?? Lookup(614, 22017, 31);
 	}
 
 	public static string GetString615()
 	{
-		return StringCache[615] ?? aie(615, 22048, 18);
+		return StringCache[615] ?? Lookup(615, 22048, 18);
 	}
 
 	public static string GetString616()
 	{
-		return StringCache[616] ?? aie(616, 22066, 17);
+		return StringCache[616] ?? Lookup(616, 22066, 17);
 	}
 
 	public static string GetString617()
 	{
-		return StringCache[617] ?? aie(617, 22083, 12);
+		return StringCache[617] ?? Lookup(617, 22083, 12);
 	}
 
 	public static string GetString618()
 	{
-		return StringCache[618] ?? aie(618, 22095, 44);
+		return StringCache[618] ?? Lookup(618, 22095, 44);
 	}
 
 	public static string GetString619()
 	{
-		return StringCache[619] ?? aie(619, 22139, 4);
+		return StringCache[619] ?? Lookup(619, 22139, 4);
 	}
 
 	/// <summary>
@@ -1290,7 +1290,7 @@ internal partial class StringTable
 	/// </summary>
 	public static string GetString620()
 	{
-		return StringCache[620] ?? aie(620, 22143, 0);
+		return StringCache[620] ?? Lookup(620, 22143, 0);
 	}
 
 	/// <summary>
@@ -1299,7 +1299,7 @@ internal partial class StringTable
 	/// </summary>
 	public static string GetString621()
 	{
-		return StringCache[621] ?? aie(621, 22143, 421);
+		return StringCache[621] ?? Lookup(621, 22143, 421);
 	}
 
 	/// <summary>
@@ -1308,197 +1308,197 @@ internal partial class StringTable
 	/// </summary>
 	public static string GetString622()
 	{
-		return StringCache[622] ?? aie(622, 22564, 1);
+		return StringCache[622] ?? Lookup(622, 22564, 1);
 	}
 
 	public static string GetString623()
 	{
-		return StringCache[623] ?? aie(623, 22565, 8);
+		return StringCache[623] ?? Lookup(623, 22565, 8);
 	}
 
 	public static string GetString624()
 	{
-		return StringCache[624] ?? aie(624, 22573, 9);
+		return StringCache[624] ?? Lookup(624, 22573, 9);
 	}
 
 	public static string GetString625()
 	{
-		return StringCache[625] ?? aie(625, 22582, 16);
+		return StringCache[625] ?? Lookup(625, 22582, 16);
 	}
 
 	public static string GetString626()
 	{
-		return StringCache[626] ?? aie(626, 22598, 6);
+		return StringCache[626] ?? Lookup(626, 22598, 6);
 	}
 
 	public static string GetString627()
 	{
-		return StringCache[627] ?? aie(627, 22604, 5);
+		return StringCache[627] ?? Lookup(627, 22604, 5);
 	}
 
 	public static string GetString628()
 	{
-		return StringCache[628] ?? aie(628, 22609, 9);
+		return StringCache[628] ?? Lookup(628, 22609, 9);
 	}
 
 	public static string GetString629()
 	{
-		return StringCache[629] ?? aie(629, 22618, 7);
+		return StringCache[629] ?? Lookup(629, 22618, 7);
 	}
 
 	public static string GetString630()
 	{
-		return StringCache[630] ?? aie(630, 22625, 4);
+		return StringCache[630] ?? Lookup(630, 22625, 4);
 	}
 
 	public static string GetString631()
 	{
-		return StringCache[631] ?? aie(631, 22629, 7);
+		return StringCache[631] ?? Lookup(631, 22629, 7);
 	}
 
 	public static string GetString632()
 	{
-		return StringCache[632] ?? aie(632, 22636, 7);
+		return StringCache[632] ?? Lookup(632, 22636, 7);
 	}
 
 	public static string GetString633()
 	{
-		return StringCache[633] ?? aie(633, 22643, 7);
+		return StringCache[633] ?? Lookup(633, 22643, 7);
 	}
 
 	public static string GetString634()
 	{
-		return StringCache[634] ?? aie(634, 22650, 8);
+		return StringCache[634] ?? Lookup(634, 22650, 8);
 	}
 
 	public static string GetString635()
 	{
-		return StringCache[635] ?? aie(635, 22658, 5);
+		return StringCache[635] ?? Lookup(635, 22658, 5);
 	}
 
 	public static string GetString636()
 	{
-		return StringCache[636] ?? aie(636, 22663, 1);
+		return StringCache[636] ?? Lookup(636, 22663, 1);
 	}
 
 	public static string GetString637()
 	{
-		return StringCache[637] ?? aie(637, 22664, 9);
+		return StringCache[637] ?? Lookup(637, 22664, 9);
 	}
 
 	public static string GetString638()
 	{
-		return StringCache[638] ?? aie(638, 22673, 6);
+		return StringCache[638] ?? Lookup(638, 22673, 6);
 	}
 
 	public static string GetString639()
 	{
-		return StringCache[639] ?? aie(639, 22679, 7);
+		return StringCache[639] ?? Lookup(639, 22679, 7);
 	}
 
 	public static string GetString640()
 	{
-		return StringCache[640] ?? aie(640, 22686, 1);
+		return StringCache[640] ?? Lookup(640, 22686, 1);
 	}
 
 	public static string GetString641()
 	{
-		return StringCache[641] ?? aie(641, 22687, 15);
+		return StringCache[641] ?? Lookup(641, 22687, 15);
 	}
 
 	public static string GetString642()
 	{
-		return StringCache[642] ?? aie(642, 22702, 4);
+		return StringCache[642] ?? Lookup(642, 22702, 4);
 	}
 
 	public static string GetString643()
 	{
-		return StringCache[643] ?? aie(643, 22706, 7);
+		return StringCache[643] ?? Lookup(643, 22706, 7);
 	}
 
 	public static string GetString644()
 	{
-		return StringCache[644] ?? aie(644, 22713, 11);
+		return StringCache[644] ?? Lookup(644, 22713, 11);
 	}
 
 	public static string GetString645()
 	{
-		return StringCache[645] ?? aie(645, 22724, 2);
+		return StringCache[645] ?? Lookup(645, 22724, 2);
 	}
 
 	public static string GetString646()
 	{
-		return StringCache[646] ?? aie(646, 22726, 1);
+		return StringCache[646] ?? Lookup(646, 22726, 1);
 	}
 
 	public static string GetString647()
 	{
-		return StringCache[647] ?? aie(647, 22727, 1);
+		return StringCache[647] ?? Lookup(647, 22727, 1);
 	}
 
 	public static string GetString648()
 	{
-		return StringCache[648] ?? aie(648, 22728, 12);
+		return StringCache[648] ?? Lookup(648, 22728, 12);
 	}
 
 	public static string GetString649()
 	{
-		return StringCache[649] ?? aie(649, 22740, 7);
+		return StringCache[649] ?? Lookup(649, 22740, 7);
 	}
 
 	public static string GetString650()
 	{
-		return StringCache[650] ?? aie(650, 22747, 1);
+		return StringCache[650] ?? Lookup(650, 22747, 1);
 	}
 
 	public static string GetString651()
 	{
-		return StringCache[651] ?? aie(651, 22748, 4);
+		return StringCache[651] ?? Lookup(651, 22748, 4);
 	}
 
 	public static string GetString652()
 	{
-		return StringCache[652] ?? aie(652, 22752, 34);
+		return StringCache[652] ?? Lookup(652, 22752, 34);
 	}
 
 	public static string GetString653()
 	{
-		return StringCache[653] ?? aie(653, 22786, 21);
+		return StringCache[653] ?? Lookup(653, 22786, 21);
 	}
 
 	public static string GetString654()
 	{
-		return StringCache[654] ?? aie(654, 22807, 10);
+		return StringCache[654] ?? Lookup(654, 22807, 10);
 	}
 
 	public static string GetString655()
 	{
-		return StringCache[655] ?? aie(655, 22817, 9);
+		return StringCache[655] ?? Lookup(655, 22817, 9);
 	}
 
 	public static string GetString656()
 	{
-		return StringCache[656] ?? aie(656, 22826, 6);
+		return StringCache[656] ?? Lookup(656, 22826, 6);
 	}
 
 	public static string GetString657()
 	{
-		return StringCache[657] ?? aie(657, 22832, 12);
+		return StringCache[657] ?? Lookup(657, 22832, 12);
 	}
 
 	public static string GetString658()
 	{
-		return StringCache[658] ?? aie(658, 22844, 15);
+		return StringCache[658] ?? Lookup(658, 22844, 15);
 	}
 
 	public static string GetString659()
 	{
-		return StringCache[659] ?? aie(659, 22859, 16);
+		return StringCache[659] ?? Lookup(659, 22859, 16);
 	}
 
 	public static string GetString660()
 	{
-		return StringCache[660] ?? aie(660, 22875, 42);
+		return StringCache[660] ?? Lookup(660, 22875, 42);
 	}
 
 	/// <summary>
@@ -1506,37 +1506,37 @@ internal partial class StringTable
 	/// </summary>
 	public static string GetString661()
 	{
-		return StringCache[661] ?? aie(661, 22917, 103);
+		return StringCache[661] ?? Lookup(661, 22917, 103);
 	}
 
 	public static string GetString662()
 	{
-		return StringCache[662] ?? aie(662, 23020, 7);
+		return StringCache[662] ?? Lookup(662, 23020, 7);
 	}
 
 	public static string GetString663()
 	{
-		return StringCache[663] ?? aie(663, 23027, 13);
+		return StringCache[663] ?? Lookup(663, 23027, 13);
 	}
 
 	public static string GetString664()
 	{
-		return StringCache[664] ?? aie(664, 23040, 39);
+		return StringCache[664] ?? Lookup(664, 23040, 39);
 	}
 
 	public static string GetString665()
 	{
-		return StringCache[665] ?? aie(665, 23079, 3);
+		return StringCache[665] ?? Lookup(665, 23079, 3);
 	}
 
 	public static string GetString666()
 	{
-		return StringCache[666] ?? aie(666, 23082, 14);
+		return StringCache[666] ?? Lookup(666, 23082, 14);
 	}
 
 	public static string GetString667()
 	{
-		return StringCache[667] ?? aie(667, 23096, 12);
+		return StringCache[667] ?? Lookup(667, 23096, 12);
 	}
 
 	/// <summary>
@@ -1546,87 +1546,87 @@ internal partial class StringTable
 	/// </summary>
 	public static string GetString668()
 	{
-		return StringCache[668] ?? aie(668, 23108, 6916);
+		return StringCache[668] ?? Lookup(668, 23108, 6916);
 	}
 
 	public static string GetString669()
 	{
-		return StringCache[669] ?? aie(669, 30024, 14);
+		return StringCache[669] ?? Lookup(669, 30024, 14);
 	}
 
 	public static string GetString670()
 	{
-		return StringCache[670] ?? aie(670, 30038, 20);
+		return StringCache[670] ?? Lookup(670, 30038, 20);
 	}
 
 	public static string GetString671()
 	{
-		return StringCache[671] ?? aie(671, 30058, 25);
+		return StringCache[671] ?? Lookup(671, 30058, 25);
 	}
 
 	public static string GetString672()
 	{
-		return StringCache[672] ?? aie(672, 30083, 14);
+		return StringCache[672] ?? Lookup(672, 30083, 14);
 	}
 
 	public static string GetString673()
 	{
-		return StringCache[673] ?? aie(673, 30097, 20);
+		return StringCache[673] ?? Lookup(673, 30097, 20);
 	}
 
 	public static string GetString674()
 	{
-		return StringCache[674] ?? aie(674, 30117, 20);
+		return StringCache[674] ?? Lookup(674, 30117, 20);
 	}
 
 	public static string GetString675()
 	{
-		return StringCache[675] ?? aie(675, 30137, 17);
+		return StringCache[675] ?? Lookup(675, 30137, 17);
 	}
 
 	public static string GetString676()
 	{
-		return StringCache[676] ?? aie(676, 30154, 4);
+		return StringCache[676] ?? Lookup(676, 30154, 4);
 	}
 
 	public static string GetString677()
 	{
-		return StringCache[677] ?? aie(677, 30158, 39);
+		return StringCache[677] ?? Lookup(677, 30158, 39);
 	}
 
 	public static string GetString678()
 	{
-		return StringCache[678] ?? aie(678, 30197, 18);
+		return StringCache[678] ?? Lookup(678, 30197, 18);
 	}
 
 	public static string GetString679()
 	{
-		return StringCache[679] ?? aie(679, 30215, 2);
+		return StringCache[679] ?? Lookup(679, 30215, 2);
 	}
 
 	public static string GetString680()
 	{
-		return StringCache[680] ?? aie(680, 30217, 12);
+		return StringCache[680] ?? Lookup(680, 30217, 12);
 	}
 
 	public static string GetString681()
 	{
-		return StringCache[681] ?? aie(681, 30229, 12);
+		return StringCache[681] ?? Lookup(681, 30229, 12);
 	}
 
 	public static string GetString682()
 	{
-		return StringCache[682] ?? aie(682, 30241, 1);
+		return StringCache[682] ?? Lookup(682, 30241, 1);
 	}
 
 	public static string GetString683()
 	{
-		return StringCache[683] ?? aie(683, 30242, 1);
+		return StringCache[683] ?? Lookup(683, 30242, 1);
 	}
 
 	public static string GetString684()
 	{
-		return StringCache[684] ?? aie(684, 30243, 40);
+		return StringCache[684] ?? Lookup(684, 30243, 40);
 	}
 
 	/// <summary>
@@ -1634,47 +1634,47 @@ internal partial class StringTable
 	/// </summary>
 	public static string GetString685()
 	{
-		return StringCache[685] ?? aie(685, 30283, 252);
+		return StringCache[685] ?? Lookup(685, 30283, 252);
 	}
 
 	public static string GetString686()
 	{
-		return StringCache[686] ?? aie(686, 30535, 10);
+		return StringCache[686] ?? Lookup(686, 30535, 10);
 	}
 
 	public static string GetString687()
 	{
-		return StringCache[687] ?? aie(687, 30545, 10);
+		return StringCache[687] ?? Lookup(687, 30545, 10);
 	}
 
 	public static string GetString688()
 	{
-		return StringCache[688] ?? aie(688, 30555, 6);
+		return StringCache[688] ?? Lookup(688, 30555, 6);
 	}
 
 	public static string GetString689()
 	{
-		return StringCache[689] ?? aie(689, 30561, 10);
+		return StringCache[689] ?? Lookup(689, 30561, 10);
 	}
 
 	public static string GetString690()
 	{
-		return StringCache[690] ?? aie(690, 30571, 4);
+		return StringCache[690] ?? Lookup(690, 30571, 4);
 	}
 
 	public static string GetString691()
 	{
-		return StringCache[691] ?? aie(691, 30575, 4);
+		return StringCache[691] ?? Lookup(691, 30575, 4);
 	}
 
 	public static string GetString692()
 	{
-		return StringCache[692] ?? aie(692, 30579, 9);
+		return StringCache[692] ?? Lookup(692, 30579, 9);
 	}
 
 	public static string GetString693()
 	{
-		return StringCache[693] ?? aie(693, 30588, 6);
+		return StringCache[693] ?? Lookup(693, 30588, 6);
 	}
 
 	/// <summary>
@@ -1683,37 +1683,37 @@ internal partial class StringTable
 	/// </summary>
 	public static string GetString694()
 	{
-		return StringCache[694] ?? aie(694, 30594, 414);
+		return StringCache[694] ?? Lookup(694, 30594, 414);
 	}
 
 	public static string GetString695()
 	{
-		return StringCache[695] ?? aie(695, 31008, 137);
+		return StringCache[695] ?? Lookup(695, 31008, 137);
 	}
 
 	public static string GetString696()
 	{
-		return StringCache[696] ?? aie(696, 31145, 305);
+		return StringCache[696] ?? Lookup(696, 31145, 305);
 	}
 
 	public static string GetString697()
 	{
-		return StringCache[697] ?? aie(697, 31450, 49);
+		return StringCache[697] ?? Lookup(697, 31450, 49);
 	}
 
 	public static string GetString698()
 	{
-		return StringCache[698] ?? aie(698, 31499, 52);
+		return StringCache[698] ?? Lookup(698, 31499, 52);
 	}
 
 	public static string GetString699()
 	{
-		return StringCache[699] ?? aie(699, 31551, 42);
+		return StringCache[699] ?? Lookup(699, 31551, 42);
 	}
 
 	public static string GetString700()
 	{
-		return StringCache[700] ?? aie(700, 31593, 36);
+		return StringCache[700] ?? Lookup(700, 31593, 36);
 	}
 
 	/// <summary>
@@ -1722,192 +1722,192 @@ internal partial class StringTable
 	/// </summary>
 	public static string GetString701()
 	{
-		return StringCache[701] ?? aie(701, 31629, 702);
+		return StringCache[701] ?? Lookup(701, 31629, 702);
 	}
 
 	public static string GetString702()
 	{
-		return StringCache[702] ?? aie(702, 32331, 6);
+		return StringCache[702] ?? Lookup(702, 32331, 6);
 	}
 
 	public static string GetString703()
 	{
-		return StringCache[703] ?? aie(703, 32337, 5);
+		return StringCache[703] ?? Lookup(703, 32337, 5);
 	}
 
 	public static string GetString704()
 	{
-		return StringCache[704] ?? aie(704, 32342, 5);
+		return StringCache[704] ?? Lookup(704, 32342, 5);
 	}
 
 	public static string GetString705()
 	{
-		return StringCache[705] ?? aie(705, 32347, 4);
+		return StringCache[705] ?? Lookup(705, 32347, 4);
 	}
 
 	public static string GetString706()
 	{
-		return StringCache[706] ?? aie(706, 32351, 7);
+		return StringCache[706] ?? Lookup(706, 32351, 7);
 	}
 
 	public static string GetString707()
 	{
-		return StringCache[707] ?? aie(707, 32358, 7);
+		return StringCache[707] ?? Lookup(707, 32358, 7);
 	}
 
 	public static string GetString708()
 	{
-		return StringCache[708] ?? aie(708, 32365, 13);
+		return StringCache[708] ?? Lookup(708, 32365, 13);
 	}
 
 	public static string GetString709()
 	{
-		return StringCache[709] ?? aie(709, 32378, 12);
+		return StringCache[709] ?? Lookup(709, 32378, 12);
 	}
 
 	public static string GetString710()
 	{
-		return StringCache[710] ?? aie(710, 32390, 10);
+		return StringCache[710] ?? Lookup(710, 32390, 10);
 	}
 
 	public static string GetString711()
 	{
-		return StringCache[711] ?? aie(711, 32400, 7);
+		return StringCache[711] ?? Lookup(711, 32400, 7);
 	}
 
 	public static string GetString712()
 	{
-		return StringCache[712] ?? aie(712, 32407, 11);
+		return StringCache[712] ?? Lookup(712, 32407, 11);
 	}
 
 	public static string GetString713()
 	{
-		return StringCache[713] ?? aie(713, 32418, 8);
+		return StringCache[713] ?? Lookup(713, 32418, 8);
 	}
 
 	public static string GetString714()
 	{
-		return StringCache[714] ?? aie(714, 32426, 8);
+		return StringCache[714] ?? Lookup(714, 32426, 8);
 	}
 
 	public static string GetString715()
 	{
-		return StringCache[715] ?? aie(715, 32434, 8);
+		return StringCache[715] ?? Lookup(715, 32434, 8);
 	}
 
 	public static string GetString716()
 	{
-		return StringCache[716] ?? aie(716, 32442, 8);
+		return StringCache[716] ?? Lookup(716, 32442, 8);
 	}
 
 	public static string GetString717()
 	{
-		return StringCache[717] ?? aie(717, 32450, 13);
+		return StringCache[717] ?? Lookup(717, 32450, 13);
 	}
 
 	public static string GetString718()
 	{
-		return StringCache[718] ?? aie(718, 32463, 5);
+		return StringCache[718] ?? Lookup(718, 32463, 5);
 	}
 
 	public static string GetString719()
 	{
-		return StringCache[719] ?? aie(719, 32468, 14);
+		return StringCache[719] ?? Lookup(719, 32468, 14);
 	}
 
 	public static string GetString720()
 	{
-		return StringCache[720] ?? aie(720, 32482, 5);
+		return StringCache[720] ?? Lookup(720, 32482, 5);
 	}
 
 	public static string GetString721()
 	{
-		return StringCache[721] ?? aie(721, 32487, 6);
+		return StringCache[721] ?? Lookup(721, 32487, 6);
 	}
 
 	public static string GetString722()
 	{
-		return StringCache[722] ?? aie(722, 32493, 8);
+		return StringCache[722] ?? Lookup(722, 32493, 8);
 	}
 
 	public static string GetString723()
 	{
-		return StringCache[723] ?? aie(723, 32501, 64);
+		return StringCache[723] ?? Lookup(723, 32501, 64);
 	}
 
 	public static string GetString724()
 	{
-		return StringCache[724] ?? aie(724, 32565, 54);
+		return StringCache[724] ?? Lookup(724, 32565, 54);
 	}
 
 	public static string GetString725()
 	{
-		return StringCache[725] ?? aie(725, 32619, 13);
+		return StringCache[725] ?? Lookup(725, 32619, 13);
 	}
 
 	public static string GetString726()
 	{
-		return StringCache[726] ?? aie(726, 32632, 18);
+		return StringCache[726] ?? Lookup(726, 32632, 18);
 	}
 
 	public static string GetString727()
 	{
-		return StringCache[727] ?? aie(727, 32650, 28);
+		return StringCache[727] ?? Lookup(727, 32650, 28);
 	}
 
 	public static string GetString728()
 	{
-		return StringCache[728] ?? aie(728, 32678, 35);
+		return StringCache[728] ?? Lookup(728, 32678, 35);
 	}
 
 	public static string GetString729()
 	{
-		return StringCache[729] ?? aie(729, 32713, 33);
+		return StringCache[729] ?? Lookup(729, 32713, 33);
 	}
 
 	public static string GetString730()
 	{
-		return StringCache[730] ?? aie(730, 32746, 18);
+		return StringCache[730] ?? Lookup(730, 32746, 18);
 	}
 
 	public static string GetString731()
 	{
-		return StringCache[731] ?? aie(731, 32764, 18);
+		return StringCache[731] ?? Lookup(731, 32764, 18);
 	}
 
 	public static string GetString732()
 	{
-		return StringCache[732] ?? aie(732, 32782, 22);
+		return StringCache[732] ?? Lookup(732, 32782, 22);
 	}
 
 	public static string GetString733()
 	{
-		return StringCache[733] ?? aie(733, 32804, 11);
+		return StringCache[733] ?? Lookup(733, 32804, 11);
 	}
 
 	public static string GetString734()
 	{
-		return StringCache[734] ?? aie(734, 32815, 22);
+		return StringCache[734] ?? Lookup(734, 32815, 22);
 	}
 
 	public static string GetString735()
 	{
-		return StringCache[735] ?? aie(735, 32837, 18);
+		return StringCache[735] ?? Lookup(735, 32837, 18);
 	}
 
 	public static string GetString736()
 	{
-		return StringCache[736] ?? aie(736, 32855, 12);
+		return StringCache[736] ?? Lookup(736, 32855, 12);
 	}
 
 	public static string GetString737()
 	{
-		return StringCache[737] ?? aie(737, 32867, 10);
+		return StringCache[737] ?? Lookup(737, 32867, 10);
 	}
 
 	public static string GetString738()
 	{
-		return StringCache[738] ?? aie(738, 32877, 15);
+		return StringCache[738] ?? Lookup(738, 32877, 15);
 	}
 
 	/// <summary>
@@ -1915,17 +1915,17 @@ internal partial class StringTable
 	/// </summary>
 	public static string GetString739()
 	{
-		return StringCache[739] ?? aie(739, 32892, 1081);
+		return StringCache[739] ?? Lookup(739, 32892, 1081);
 	}
 
 	public static string GetString740()
 	{
-		return StringCache[740] ?? aie(740, 33973, 10);
+		return StringCache[740] ?? Lookup(740, 33973, 10);
 	}
 
 	public static string GetString741()
 	{
-		return StringCache[741] ?? aie(741, 33983, 16);
+		return StringCache[741] ?? Lookup(741, 33983, 16);
 	}
 
 	/// <summary>
@@ -1933,32 +1933,32 @@ internal partial class StringTable
 	/// </summary>
 	public static string GetString742()
 	{
-		return StringCache[742] ?? aie(742, 33999, 1371);
+		return StringCache[742] ?? Lookup(742, 33999, 1371);
 	}
 
 	public static string GetString743()
 	{
-		return StringCache[743] ?? aie(743, 35370, 15);
+		return StringCache[743] ?? Lookup(743, 35370, 15);
 	}
 
 	public static string GetString744()
 	{
-		return StringCache[744] ?? aie(744, 35385, 7);
+		return StringCache[744] ?? Lookup(744, 35385, 7);
 	}
 
 	public static string GetString745()
 	{
-		return StringCache[745] ?? aie(745, 35392, 4);
+		return StringCache[745] ?? Lookup(745, 35392, 4);
 	}
 
 	public static string GetString746()
 	{
-		return StringCache[746] ?? aie(746, 35396, 5);
+		return StringCache[746] ?? Lookup(746, 35396, 5);
 	}
 
 	public static string GetString747()
 	{
-		return StringCache[747] ?? aie(747, 35401, 4);
+		return StringCache[747] ?? Lookup(747, 35401, 4);
 	}
 
 	/// <summary>
@@ -1967,6 +1967,6 @@ internal partial class StringTable
 	/// </summary>
 	public static string GetString748()
 	{
-		return StringCache[748] ?? aie(748, 35405, 13);
+		return StringCache[748] ?? Lookup(748, 35405, 13);
 	}
 }
